@@ -1,0 +1,13 @@
+using MvvmCross.Platform.Plugins;
+using MvvmCross.Plugins.File;
+
+namespace Misania.Droid.Bootstrap
+{
+    /// <summary>
+    /// Empty body; the generic base registers this plugin's PluginLoader during setup.
+    /// </summary>
+    public class FilePluginBootstrap
+        : MvxPluginBootstrapAction<PluginLoader>
+    {
+    }
+}

@@ -6,6 +6,28 @@ namespace Misania.Droid {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
     public partial class Resource {
         
+        public class Drawable {
+            
+            // aapt resource value: 0x7f020000
+            public const int divider = 2130837504;
+            
+            // aapt resource value: 0x7f020001
+            public const int map_meppel = 2130837505;
+            
+            // aapt resource value: 0x7f020002
+            public const int map_pin = 2130837506;
+            
+            // aapt resource value: 0x7f020003
+            public const int map_zwolle = 2130837507;
+            
+            static Drawable() {
+                Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Drawable() {
+            }
+        }
+        
         public class Id {
             public const int ALT = 2131427392;
             

@@ -138,7 +138,7 @@ namespace Misania.Droid
 	public class SplashScreen : MvxSplashScreenActivity
     {
         public SplashScreen()
-            : base(Resource.Layout.activity_splash)
+            : base(Resource.Layout.SplashScreen)
         {
         }
 

@@ -52,11 +52,11 @@ namespace Misania.Droid.Fragments
             {
                 var parentActivity = (Activities.MainActivity)Activity;
                 parentActivity.SetSupportActionBar(_toolbar);
-                // The title is shown through the layout's title_tv, not the action bar title.
+                // The title is shown through the layout's toolbar_title_text, not the action bar title.
                 parentActivity.SupportActionBar.SetDisplayShowTitleEnabled(false);
                 parentActivity.SupportActionBar.SetDisplayHomeAsUpEnabled(true);
 
-                var toolBarTitle = _toolbar.FindViewById<Android.Widget.TextView>(Resource.Id.title_tv);
+                var toolBarTitle = _toolbar.FindViewById<Android.Widget.TextView>(Resource.Id.toolbar_title_text);
 
                 if (Title != null && toolBarTitle != null)
                 {

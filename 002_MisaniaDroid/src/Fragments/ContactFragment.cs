@@ -20,13 +20,13 @@ namespace Misania.Droid.Fragments
     [Register("misania.droid.fragments.ContactFragment")]
     public class ContactFragment : BaseFragment<ContactViewModel>
     {
-        protected override int FragmentId => Resource.Layout.TabContactFragment;
+        protected override int FragmentId => Resource.Layout.fragment_contact;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var starterView = base.OnCreateView(inflater, container, savedInstanceState);
 
-            MvxRecyclerView mvxRecyclerView = starterView.FindViewById<MvxRecyclerView>(Resource.Id.mvxRecyclerView1);
+            MvxRecyclerView mvxRecyclerView = starterView.FindViewById<MvxRecyclerView>(Resource.Id.my_recycler_view);
             // Not focusable, so the list does not take focus on its own.
             mvxRecyclerView.Focusable = false;
             // NestedScrollingEnabled exists only from API 21, so older devices skip it; with it

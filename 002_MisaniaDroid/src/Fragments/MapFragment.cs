@@ -17,7 +17,7 @@ namespace Misania.Droid.Fragments
     [Register("misania.droid.fragments.MapFragment")]
     public class MapFragment : BaseFragment<MapViewModel>
     {
-        protected override int FragmentId => Resource.Layout.TabMapFragment;
+        protected override int FragmentId => Resource.Layout.fragment_map;
 
         // Field Definition
         private Bitmap _localMap;
@@ -32,21 +32,21 @@ namespace Misania.Droid.Fragments
             _destroyed = false;
             var view = base.OnCreateView(inflater, container, savedInstanceState);
 
-            _imageView = (ImageView)view.FindViewById(Resource.Id.map_image_view);
+            _imageView = (ImageView)view.FindViewById(Resource.Id.imageMap);
 
             int selectedMapDrawableId;
             switch (ViewModel.SelectedMap)
             {
-                case MapType.GrouGewoon:
-                    selectedMapDrawableId = Resource.Drawable.map_grou_gewoon;
+                case MapType.Zwolle:
+                    selectedMapDrawableId = Resource.Drawable.map_zwolle;
                     break;
-                case MapType.GrouGentool:
-                    selectedMapDrawableId = Resource.Drawable.map_grou_gentool;
+                case MapType.Meppel:
+                    selectedMapDrawableId = Resource.Drawable.map_meppel;
                     break;
 
                 // Unknown map types fall back to the ordinary map.
                 default:
-                    selectedMapDrawableId = Resource.Drawable.map_grou_gewoon;
+                    selectedMapDrawableId = Resource.Drawable.map_zwolle;
                     break;
             }
             _localMap = BitmapFactory.DecodeResource(Resources, selectedMapDrawableId);

@@ -21,13 +21,13 @@ namespace Misania.Droid.Fragments
     /// <summary>
     /// Hosted in the left drawer and never added to the back stack.
     /// </summary>
-    [MvxFragment(typeof(MainViewModel), Resource.Id.left_drawer)]
+    [MvxFragment(typeof(MainViewModel), Resource.Id.navigation_frame)]
     [Register("misania.droid.fragments.MenuFragment")]
     public class MenuFragment : BaseFragment<MenuViewModel>, NavigationView.IOnNavigationItemSelectedListener
     {
         private NavigationView navigationView;
         private IMenuItem previousMenuItem;
-        protected override int FragmentId => Resource.Layout.LayoutMenuFragment;
+        protected override int FragmentId => Resource.Layout.fragment_menu;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -40,19 +40,19 @@ namespace Misania.Droid.Fragments
             navigationView.SetNavigationItemSelectedListener(this);
 
             // News starts checked.
-            var menuItem = navigationView.Menu.FindItem(Resource.Id.menu_nieuws);
+            var menuItem = navigationView.Menu.FindItem(Resource.Id.nav_news);
             menuItem.SetChecked(true);
             return moviesView;
         }
 
         void setMenuFont(IMenu menu)
         {
-            applyFontToMenuItem(menu.FindItem(Resource.Id.menu_nieuws));
-            applyFontToMenuItem(menu.FindItem(Resource.Id.menu_video));
-            applyFontToMenuItem(menu.FindItem(Resource.Id.menu_contact));
-            applyFontToMenuItem(menu.FindItem(Resource.Id.menu_locatie));
-            applyFontToMenuItem(menu.FindItem(Resource.Id.menu_tip_top));
-            applyFontToMenuItem(menu.FindItem(Resource.Id.menu_overDeApp));
+            applyFontToMenuItem(menu.FindItem(Resource.Id.nav_news));
+            applyFontToMenuItem(menu.FindItem(Resource.Id.nav_video));
+            applyFontToMenuItem(menu.FindItem(Resource.Id.nav_contact));
+            applyFontToMenuItem(menu.FindItem(Resource.Id.nav_visiting_hours));
+            applyFontToMenuItem(menu.FindItem(Resource.Id.nav_tips_tops));
+            applyFontToMenuItem(menu.FindItem(Resource.Id.nav_over_de_app));
         }
 
         void applyFontToMenuItem(IMenuItem mi)
@@ -88,7 +88,7 @@ namespace Misania.Droid.Fragments
         {
             if (navigationView != null)
             {
-                var menuItem = navigationView.Menu.FindItem(Resource.Id.menu_nieuws);
+                var menuItem = navigationView.Menu.FindItem(Resource.Id.nav_news);
                 menuItem.SetChecked(true);
                 previousMenuItem?.SetChecked(false);
                 previousMenuItem = menuItem;
@@ -104,22 +104,22 @@ namespace Misania.Droid.Fragments
             {
                 // Only News passes true; every other screen passes false, and unknown ids do
                 // nothing.
-                case Resource.Id.menu_nieuws:
+                case Resource.Id.nav_news:
                     ViewModel.ShowViewModelCore<NewsViewModel>(true);
                     break;
-                case Resource.Id.menu_video:
+                case Resource.Id.nav_video:
                     ViewModel.ShowViewModelCore<VideoViewModel>(false);
                     break;
-                case Resource.Id.menu_contact:
+                case Resource.Id.nav_contact:
                     ViewModel.ShowViewModelCore<ContactViewModel>(false);
                     break;
-                case Resource.Id.menu_locatie:
+                case Resource.Id.nav_visiting_hours:
                     ViewModel.ShowViewModelCore<VisitingViewModel>(false);
                     break;
-                case Resource.Id.menu_tip_top:
+                case Resource.Id.nav_tips_tops:
                     ViewModel.ShowViewModelCore<TipTopViewModel>(false);
                     break;
-                case Resource.Id.menu_overDeApp:
+                case Resource.Id.nav_over_de_app:
                     ViewModel.ShowViewModelCore<OverDeAppViewModel>(false);
                     break;
 

@@ -8,7 +8,7 @@ namespace Misania.Droid.Fragments
     [Register("misania.droid.fragments.NewsFragment")]
     public class NewsFragment : BaseFragment<NewsViewModel>
     { 
-        protected override int FragmentId => Resource.Layout.TabNewsFragment;
+        protected override int FragmentId => Resource.Layout.fragment_news;
 
         public override void OnStart()
         {

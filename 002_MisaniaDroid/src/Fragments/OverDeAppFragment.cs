@@ -11,7 +11,7 @@ namespace Misania.Droid.Fragments
         /// <summary>
         /// Static screen; all setup comes from BaseFragment.
         /// </summary>
-        protected override int FragmentId => Resource.Layout.TabOverDeAppFragment;
+        protected override int FragmentId => Resource.Layout.fragment_over_de_app;
 
     }
 }

@@ -11,6 +11,6 @@ namespace Misania.Droid.Fragments
         /// <summary>
         /// Static screen; all setup comes from BaseFragment.
         /// </summary>
-        protected override int FragmentId => Resource.Layout.TabTipTopFragment;
+        protected override int FragmentId => Resource.Layout.fragment_tiptop;
     }
 }

@@ -23,14 +23,14 @@ namespace Misania.Droid.Fragments
     [Register("misania.droid.fragments.VisitingFragment")]
     public class VisitingFragment : BaseFragment<VisitingViewModel>
     {
-        protected override int FragmentId => Resource.Layout.TabVisitingFragment;
+        protected override int FragmentId => Resource.Layout.fragment_visiting;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var starterView = base.OnCreateView(inflater, container, savedInstanceState);
 
             // Not focusable, so the web view does not take focus on its own.
-            BindableWebView canBtoInfoWebview = starterView.FindViewById<BindableWebView>(Resource.Id.canB_info_webview);
+            BindableWebView canBtoInfoWebview = starterView.FindViewById<BindableWebView>(Resource.Id.webviewVisiting);
             canBtoInfoWebview.Focusable = false;
             // NestedScrollingEnabled exists only from API 21; with it off the web view scrolls
             // together with its parent.

@@ -17,10 +17,10 @@ namespace Misania.Droid.Helpers
 			// The first news item gets its own layout.
 			if (forItemObject.IsFirstItem)
 			{
-				return Resource.Layout.item_news_first;
+				return Resource.Layout.listitem_news_first;
 			}
 
-			return Resource.Layout.item_news;
+			return Resource.Layout.listitem_news;
 		}
 	}
 }

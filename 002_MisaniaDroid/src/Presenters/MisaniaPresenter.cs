@@ -62,8 +62,8 @@ namespace Misania.Droid.Presenters
         }
 
         /// <summary>
-        /// Null when frame_content holds no MvxFragment.
+        /// Null when content_frame holds no MvxFragment.
         /// </summary>
-        protected MvxFragment CurrentFragment => _fragmentManager.FindFragmentById(Resource.Id.frame_content) as MvxFragment;
+        protected MvxFragment CurrentFragment => _fragmentManager.FindFragmentById(Resource.Id.content_frame) as MvxFragment;
     }
 }

@@ -269,7 +269,8 @@ namespace Device
 			{
 				Thread.Sleep(50);
 				var lastActivity = new[] { Looper.MainLooper.LastActivity, _network.LastActivity }.Max();
-				if (Looper.MainLooper.IsIdle && _network.InFlight == 0 && DateTime.UtcNow - lastActivity > TimeSpan.FromMilliseconds(400))
+				if (Looper.MainLooper.IsIdle && _network.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0
+					&& DateTime.UtcNow - lastActivity > TimeSpan.FromMilliseconds(700))
 				{
 					return;
 				}

@@ -291,7 +291,7 @@ namespace Android.Support.V7.Widget
 			}
 		}
 
-		public class LayoutParams : MarginLayoutParams
+		public new class LayoutParams : MarginLayoutParams
 		{
 		}
 

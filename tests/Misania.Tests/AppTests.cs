@@ -152,19 +152,23 @@ namespace Misania.Tests
 		}
 
 		[Fact]
-		public void ContentStaysAfterARestartOffline()
+		public void ContentIsCachedAcrossRestartsAndShownOffline()
 		{
 			using (var phone = new Phone())
 			{
 				phone.Do("tap nav_video");
 			}
 			var fetched = (RequestsFor("news"), RequestsFor("videos"));
+			using (var phone = new Phone())
+			{
+				Assert.Contains("Symposium hartzorg", phone.Do("tap nav_video"));
+			}
+			Assert.Equal(fetched, (RequestsFor("news"), RequestsFor("videos")));
 
 			CrossConnectivity.Current.AirplaneMode = true;
 			using var offline = new Phone();
 			Assert.Contains(News, offline.Screen());
 			Assert.Contains("Symposium hartzorg", offline.Do("tap nav_video"));
-			Assert.Equal(fetched, (RequestsFor("news"), RequestsFor("videos")));
 		}
 
 		[Fact]

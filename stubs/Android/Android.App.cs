@@ -116,7 +116,6 @@ namespace Android.OS
 
 	public enum BuildVersionCodes
 	{
-		Lollipop = 21,
 		O = 26
 	}
 

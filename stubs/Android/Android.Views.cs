@@ -68,8 +68,6 @@ namespace Android.Views
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public IBinder WindowToken => null;
 
-		public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
-
 		public virtual View FindViewById(int id) => Id == id ? this : null;
 
 		public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
@@ -288,8 +286,7 @@ namespace Android.Views
 
 	public enum MotionEventActions
 	{
-		Down = 0,
-		Up = 1
+		Down = 0
 	}
 
 	public class MotionEvent
@@ -424,7 +421,6 @@ namespace Android.Widget
 		}
 
 		public string Hint { get; set; }
-		public Typeface Typeface { get; set; }
 	}
 
 	public class EditText : TextView

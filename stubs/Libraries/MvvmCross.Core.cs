@@ -134,7 +134,6 @@ namespace MvvmCross.Core.ViewModels
 
 	public interface IMvxCommand : ICommand
 	{
-		void RaiseCanExecuteChanged();
 	}
 
 	public class MvxCommand<T> : IMvxCommand
@@ -146,13 +145,15 @@ namespace MvvmCross.Core.ViewModels
 			_execute = execute;
 		}
 
-		public event EventHandler CanExecuteChanged;
+		public event EventHandler CanExecuteChanged
+		{
+			add { }
+			remove { }
+		}
 
 		public bool CanExecute(object parameter) => true;
 
 		public void Execute(object parameter) => _execute((T)parameter);
-
-		public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
 	}
 
 	public class MvxCommand : MvxCommand<object>

@@ -56,7 +56,6 @@ namespace Misania.Tests
 		{
 			var flaky = new FlakyWebApiClient(Mvx.Resolve<IWebApiClient>());
 			Mvx.RegisterSingleton<IWebApiClient>(flaky);
-			Mvx.LazyConstructAndRegisterSingleton<IApiClient, ApiClient>();
 
 			var visiting = await Client.CmsService.GetVisitingInfoAsync();
 

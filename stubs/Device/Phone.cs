@@ -192,14 +192,9 @@ namespace Device
 				{
 					screen.AppendLine($"toolbar: [{toolbar.NavigationIcon}] {AllViews(toolbar, true).OfType<TextView>().FirstOrDefault()?.Text}");
 				}
-				var skipped = new HashSet<View>();
-				foreach (var view in AllViews(top.ContentView, true))
+				foreach (var view in AllViews(top.ContentView, true).Where(v => v.Id != 0 && !(v is Toolbar) && !InToolbarOrList(v)))
 				{
-					if (view is Toolbar || view is MvxRecyclerView || skipped.Contains(view.Parent))
-					{
-						skipped.Add(view);
-					}
-					var text = view.Id == 0 || view is Toolbar || skipped.Contains(view.Parent) ? null : Describe(view);
+					var text = Describe(view);
 					if (text != null)
 					{
 						screen.AppendLine($"{_application.Resources.NameOf(view.Id)}: {text}");
@@ -217,6 +212,21 @@ namespace Device
 				screen.AppendLine($"intent: {intent}");
 			}
 			_application.SentIntents.Clear();
+		}
+
+		/// <summary>
+		/// The toolbar is shown in the header and a list's items under the list.
+		/// </summary>
+		private static bool InToolbarOrList(View view)
+		{
+			for (var parent = view.Parent; parent != null; parent = parent.Parent)
+			{
+				if (parent is Toolbar || parent is MvxRecyclerView)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		private static string Describe(View view)

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Akavache;
 using Device;
+using Misania.Core.Models;
 using Misania.Core.ViewModels;
 using MvvmCross.Platform;
 using Plugin.Connectivity;
@@ -47,6 +50,14 @@ namespace Misania.Tests
 		[Fact]
 		public void NewsListsEveryItemAndRefreshes()
 		{
+			CrossConnectivity.Current.AirplaneMode = true;
+			using (var offline = new Phone())
+			{
+				// Nothing cached and no network: the refresh still ends.
+				Assert.Contains("refresher: idle", offline.Do("refresh refresher"));
+			}
+			CrossConnectivity.Current.AirplaneMode = false;
+
 			using var phone = new Phone();
 			var list = phone.Screen();
 			Assert.Contains("[0] imageView1: image https://www.voorbeeldziekenhuis.nl/images/garage.jpg?w=800&h=600 | " + News + " | label_date: Dinsdag 3 maart 2020", list);
@@ -82,6 +93,12 @@ namespace Misania.Tests
 			Assert.Contains("text_duration: 1:05:03 | text_view_title: Symposium hartzorg | label_text: 1M weergaven • ", videos);
 
 			Assert.Contains("intent: android.intent.action.VIEW https://www.youtube.com/watch?v=def456UVW", phone.Do("tap my_recycler_view 1"));
+
+			// An empty playlist keeps the loaded videos and ends the refresh.
+			BlobCache.LocalMachine.InsertObject("videos", new List<YouTubeVideo>()).Wait();
+			var refreshed = phone.Do("refresh refresher");
+			Assert.Contains("refresher: idle", refreshed);
+			Assert.Contains("Symposium hartzorg", refreshed);
 		}
 
 		[Fact]

@@ -26,10 +26,12 @@ namespace Misania.Core.ViewModels
         {
             var news = await Client.CmsService.GetNewsAsync();
 
-            // A null response leaves IsRefreshing untouched, so a running refresh indicator stays
-            // on.
+            // A null response keeps the shown news; the refresh indicator still stops.
             if (news == null)
+            {
+                IsRefreshing = false;
                 return;
+            }
 
             // Clearing the cache makes the next AllNewsItems read rebuild the item view models.
             if (HasNewsChanged(news))

@@ -67,7 +67,7 @@ namespace Misania.Core.ViewModels
         /// Shown until Init has loaded the CMS content; HtmlText wraps it in the template together
         /// with the version line.
         /// </summary>
-        private string _bodyContent = "<h2>Laden...<h2>";
+        private string _bodyContent = "<h2>Laden...</h2>";
 
         public OverDeAppViewModel(IApiClient client, IAppInfoService appInfoService) : base(client)
         {

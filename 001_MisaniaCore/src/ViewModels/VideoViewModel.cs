@@ -40,11 +40,12 @@ namespace Misania.Core.ViewModels
 
         /// <summary>
         /// Only the first video is compared by VideoId, so a list change that keeps the same first
-        /// item is not picked up. An empty stored list always counts as changed.
+        /// item is not picked up. An empty stored list always counts as changed; an empty fetched
+        /// list never does while videos are already loaded.
         /// </summary>
         private bool HasNewsChanged(IEnumerable<YouTubeVideo> playlistItems)
         {
-            return playlistItems != null && (!_playlistItems.Any() || _playlistItems.Any() &&
+            return playlistItems != null && (!_playlistItems.Any() || playlistItems.Any() &&
                                              !playlistItems.First().Equals(_playlistItems.First()));
         }
 

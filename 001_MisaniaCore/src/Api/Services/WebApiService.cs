@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Akavache;
@@ -39,6 +40,10 @@ namespace Misania.Core.Api.Services
 					needsRefresh = true;
 				}
 			}
+			catch (Exception)
+			{
+				// An unreadable cache age counts as stale, so the data is fetched.
+			}
 			finally
 			{
 				// Refresh if needed, with fallback to locally cached data
@@ -61,7 +66,14 @@ namespace Misania.Core.Api.Services
 					}
 					else
 					{
-						result = await BlobCache.LocalMachine.GetObject<TResult>(cmsKey);
+						try
+						{
+							result = await BlobCache.LocalMachine.GetObject<TResult>(cmsKey);
+						}
+						catch (KeyNotFoundException)
+						{
+							// Nothing cached yet: the result stays null.
+						}
 					}
 				}
 			}

@@ -200,6 +200,8 @@ namespace Android.Support.V4.Widget
 
 		public void AddDrawerListener(IDrawerListener listener) => _listeners.Add(listener);
 
+		public void RemoveDrawerListener(IDrawerListener listener) => _listeners.Remove(listener);
+
 		public bool IsDrawerOpen(int drawerGravity) => IsOpen;
 
 		public void OpenDrawer(int gravity)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Akavache;
 using Device;
 using Misania.Core.Models;
@@ -85,7 +86,7 @@ namespace Misania.Tests
 		}
 
 		[Fact]
-		public void VideosShowTheirTextsAndOpenYouTube()
+		public async Task VideosShowTheirTextsAndOpenYouTube()
 		{
 			using var phone = new Phone();
 			var videos = phone.Do("tap nav_video");
@@ -95,7 +96,7 @@ namespace Misania.Tests
 			Assert.Contains("intent: android.intent.action.VIEW https://www.youtube.com/watch?v=def456UVW", phone.Do("tap my_recycler_view 1"));
 
 			// An empty playlist keeps the loaded videos and ends the refresh.
-			BlobCache.LocalMachine.InsertObject("videos", new List<YouTubeVideo>()).Wait();
+			await BlobCache.LocalMachine.InsertObject("videos", new List<YouTubeVideo>());
 			var refreshed = phone.Do("refresh refresher");
 			Assert.Contains("refresher: idle", refreshed);
 			Assert.Contains("Symposium hartzorg", refreshed);

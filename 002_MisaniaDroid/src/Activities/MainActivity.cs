@@ -94,7 +94,7 @@ namespace Misania.Droid.Activities
 					}
 					else
 					{
-						base.OnBackPressed();
+						OnBackPressed();
 					}
 
 					return true;

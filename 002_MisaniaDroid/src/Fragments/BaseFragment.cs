@@ -67,6 +67,8 @@ namespace Misania.Droid.Fragments
                 // stays null and the calls below are skipped.
                 if (((BaseViewModel)ViewModel).ShowMenuIcon)
                 {
+                    // A recreated view replaces the toggle of the previous one.
+                    parentActivity.DrawerLayout.RemoveDrawerListener(_drawerToggle);
                     _drawerToggle = new MvxActionBarDrawerToggle(
                                     Activity,
                                     parentActivity.DrawerLayout,

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
@@ -26,6 +27,7 @@ namespace Misania.Droid.Fragments
         /// Set in OnDestroy; location changes arriving after that are ignored.
         /// </summary>
         private bool _destroyed;
+        private PropertyChangedEventHandler _locationChanged;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -54,8 +56,10 @@ namespace Misania.Droid.Fragments
             var uiDispatcher = Mvx.Resolve<IMvxMainThreadDispatcher>();
 
             // Only a LocationY change redraws, and LocationX is read at that moment, so X must
-            // already hold its new value when Y changes.
-            ViewModel.PropertyChanged += (s, e) =>
+            // already hold its new value when Y changes. A recreated view replaces the handler of
+            // the previous one.
+            ViewModel.PropertyChanged -= _locationChanged;
+            ViewModel.PropertyChanged += _locationChanged = (s, e) =>
             {
                 if (e.PropertyName == nameof(ViewModel.LocationY) && !_destroyed)
                 {
@@ -114,11 +118,12 @@ namespace Misania.Droid.Fragments
 
         public override async void OnDestroy()
         {
-            // Set before the await so events raised while listening stops do not redraw.
+            // Set before the await so events raised while listening stops do not redraw. The base
+            // call comes before the await too: Android requires it before OnDestroy returns.
             _destroyed = true;
+            base.OnDestroy();
             await ViewModel.StopListening();
             DisposeMap();
-            base.OnDestroy();
         }
     }
 }

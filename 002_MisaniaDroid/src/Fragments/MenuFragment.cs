@@ -89,8 +89,8 @@ namespace Misania.Droid.Fragments
             if (navigationView != null)
             {
                 var menuItem = navigationView.Menu.FindItem(Resource.Id.nav_news);
-                menuItem.SetChecked(true);
                 previousMenuItem?.SetChecked(false);
+                menuItem.SetChecked(true);
                 previousMenuItem = menuItem;
             }
         }

@@ -30,12 +30,12 @@ namespace Misania.Droid.Presenters
         {
             // With "ClearBackstack" the stack is unwound and then the fragment is shown. With
             // "GoToDefault" it is only unwound, leaving the root fragment visible. Both happen
-            // only when the requested type differs from the current fragment.
+            // only when a fragment is shown and the requested type differs from its view model's.
             if (request.PresentationValues != null && request.PresentationValues.ContainsKey("NavigationMode"))
             {
                 if ((request.PresentationValues["NavigationMode"] == "ClearBackstack") || (request.PresentationValues["NavigationMode"] == "GoToDefault"))
                 {
-                    if (request.ViewModelType != CurrentFragment.ViewModel.GetType())
+                    if (CurrentFragment != null && request.ViewModelType != CurrentFragment.ViewModel.GetType())
                     {
                         PopBackstackToDefault(request.ViewModelType);
                        

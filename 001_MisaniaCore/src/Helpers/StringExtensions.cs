@@ -22,11 +22,9 @@ namespace Misania.Core.Helpers
             if (string.IsNullOrEmpty(text)) return text;
 
             var replacementFormat = @"<a href=""tel:{0}"">{0}</a>";
-            var phonePattern = Helpers.PhoneRegex.Regex(Helpers.PhoneRegex.PhoneRegion.Dutch);
-            var hyperLinkedText =
-                new Regex(phonePattern).Replace(text.Replace("&nbsp;", " "),
-                    match => string.Format(replacementFormat, match));
-            return hyperLinkedText;
+            var phonePattern = PhoneRegex.Regex(PhoneRegex.PhoneRegion.Dutch);
+            return new Regex(phonePattern).Replace(text.Replace("&nbsp;", " "),
+                match => string.Format(replacementFormat, match));
         }
 
         public static string RemoveWhitespace(this string input)
@@ -44,10 +42,8 @@ namespace Misania.Core.Helpers
             if (string.IsNullOrEmpty(text)) return text;
 
             var replacementFormat = @"<a href=""mailto:{0}"">{0}</a>";
-            var hyperLinkedText =
-                new Regex(@"([\w-\.]+)@((?:[\w]+\.)+)(\w{2,4})").Replace(text.Replace("&nbsp;", " "),
-                    match => string.Format(replacementFormat, match));
-            return hyperLinkedText;
+            return new Regex(@"([\w-\.]+)@((?:[\w]+\.)+)(\w{2,4})").Replace(text.Replace("&nbsp;", " "),
+                match => string.Format(replacementFormat, match));
         }
     }
 }

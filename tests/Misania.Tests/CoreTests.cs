@@ -171,7 +171,7 @@ namespace Misania.Tests
 				SelectedMap = MapType.Meppel,
 				MapWidth = 1500,
 				MapHeight = 1000,
-				Upperleft = new Position(52.70, 6.20),
+				UpperLeft = new Position(52.70, 6.20),
 				LowerRight = new Position(52.68, 6.23)
 			}));
 

@@ -11,7 +11,7 @@ namespace Misania.Core.Models
 
         public float MapWidth { get; set; }
         public float MapHeight { get; set; }
-        public Position Upperleft { get; set; }
+        public Position UpperLeft { get; set; }
         public Position LowerRight { get; set; }
     }
 }

@@ -23,10 +23,9 @@ namespace Misania.Core.Models
         }
 
         /// <summary>
-        /// Returns true when all three message fields are empty, so true means there is nothing to
-        /// submit.
+        /// True when all three message fields are empty: there is nothing to submit.
         /// </summary>
-        public bool Validate()
+        public bool HasNoMessage()
         {
             return string.IsNullOrEmpty(Tip) && 
                    string.IsNullOrEmpty(Top) && 

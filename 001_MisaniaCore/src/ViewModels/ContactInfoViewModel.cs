@@ -48,8 +48,8 @@ namespace Misania.Core.ViewModels
 
             LocationInfo = $"{address}\n{_location.PostalCode} {_location.City}\n{_location.PhoneNumber}";
 
-            // The postal code picks the floor map; the Position pairs give the corner coordinates
-            // of each map image in pixels. Other codes get no map and HasMap is false.
+            // The postal code picks the floor map: its size in pixels and the positions of its
+            // corners. Other codes get no map and HasMap is false.
             if (locationInfo.PostalCode.Contains("8025"))
             {
                 _mapInfo = new MapInfo
@@ -57,7 +57,7 @@ namespace Misania.Core.ViewModels
                     SelectedMap = MapType.Zwolle,
                     MapHeight = 1500,
                     MapWidth = 1134,
-                    Upperleft = new Position(52.516052, 6.120214),
+                    UpperLeft = new Position(52.516052, 6.120214),
                     LowerRight = new Position(52.509890, 6.127968)
                 };
             }
@@ -68,7 +68,7 @@ namespace Misania.Core.ViewModels
                     SelectedMap = MapType.Meppel,
                     MapHeight = 1003,
                     MapWidth = 1500,
-                    Upperleft = new Position(52.691996, 6.214097),
+                    UpperLeft = new Position(52.691996, 6.214097),
                     LowerRight = new Position(52.688875, 6.221694)
                 };
             }

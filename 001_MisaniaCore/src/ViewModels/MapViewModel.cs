@@ -46,11 +46,11 @@ namespace Misania.Core.ViewModels
         /// </summary>
         private void OnPositionChanged(object sender, PositionEventArgs e)
         {
-            LocationX = (float)((e.Position.Longitude - _mapInfo.Upperleft.Longitude)
-                / (_mapInfo.LowerRight.Longitude - _mapInfo.Upperleft.Longitude) * _mapInfo.MapWidth);
+            LocationX = (float)((e.Position.Longitude - _mapInfo.UpperLeft.Longitude)
+                / (_mapInfo.LowerRight.Longitude - _mapInfo.UpperLeft.Longitude) * _mapInfo.MapWidth);
             RaisePropertyChanged(() => LocationX);
-            LocationY = (float)((_mapInfo.Upperleft.Latitude - e.Position.Latitude)
-                / (_mapInfo.Upperleft.Latitude - _mapInfo.LowerRight.Latitude) * _mapInfo.MapHeight);
+            LocationY = (float)((_mapInfo.UpperLeft.Latitude - e.Position.Latitude)
+                / (_mapInfo.UpperLeft.Latitude - _mapInfo.LowerRight.Latitude) * _mapInfo.MapHeight);
             RaisePropertyChanged(() => LocationY);
         }
     }

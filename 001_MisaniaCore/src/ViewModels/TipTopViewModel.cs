@@ -30,8 +30,7 @@ namespace Misania.Core.ViewModels
 
         private async Task Send()
         {
-            // Validate is true when tip, top and something else are all empty.
-            if (_tipTop.Validate())
+            if (_tipTop.HasNoMessage())
             {
                 UserDialogs.Instance.Alert("Vul een tip, een top of iets anders in.", Title);
                 return;

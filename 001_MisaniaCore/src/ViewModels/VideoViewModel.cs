@@ -43,7 +43,7 @@ namespace Misania.Core.ViewModels
         /// item is not picked up. An empty stored list always counts as changed; an empty fetched
         /// list never does while videos are already loaded.
         /// </summary>
-        private bool HasNewsChanged(IEnumerable<YouTubeVideo> playlistItems)
+        private bool HasVideosChanged(IEnumerable<YouTubeVideo> playlistItems)
         {
             return playlistItems != null && (!_playlistItems.Any() || playlistItems.Any() &&
                                              !playlistItems.First().Equals(_playlistItems.First()));
@@ -93,7 +93,7 @@ namespace Misania.Core.ViewModels
         private async Task GetVideoItems()
         {
             var videos = await Client.CmsService.GetVideosAsync();
-            if (HasNewsChanged(videos))
+            if (HasVideosChanged(videos))
             {
                 _playlistItems = videos;
                 // Clearing the cache before raising PropertyChanged makes the Videos getter build

@@ -19,7 +19,7 @@ namespace Misania.Core.Api.Services
 			CmsApiClient = webApiClient ?? throw new ArgumentNullException(nameof(webApiClient));
 		}
 
-		public async Task<TResult> GetCmsData<TResult>(string cmsKey, Priority priority, TimeSpan timeout)
+		public async Task<TResult> GetCmsData<TResult>(string cmsKey, Priority priority, TimeSpan maxCacheAge)
 		{
 			TResult result;
 			var needsRefresh = true;
@@ -30,10 +30,10 @@ namespace Misania.Core.Api.Services
 				var createdAt = await BlobCache.LocalMachine.GetCreatedAt(cmsKey);
 				if (createdAt.HasValue)
 				{
-					var timespan = DateTimeOffset.Now - createdAt.Value;
-					// timeout is the maximum cache age: with a one-hour timeout, an entry stored
-					// 30 minutes ago is served without a request.
-					needsRefresh = timespan >= timeout;
+					var cacheAge = DateTimeOffset.Now - createdAt.Value;
+					// With a one-hour maximum age, an entry stored 30 minutes ago is served without
+					// a request.
+					needsRefresh = cacheAge >= maxCacheAge;
 				}
 				else
 				{
@@ -92,7 +92,7 @@ namespace Misania.Core.Api.Services
 					// Up to six attempts, waiting 2, 4, 8, 16 and 32 seconds between them; a final
 					// failure yields default.
 					result = await Policy.Handle<Exception>()
-						.WaitAndRetryAsync(5, retryAttamp => TimeSpan.FromSeconds(Math.Pow(2, retryAttamp)))
+						.WaitAndRetryAsync(5, retryAttempt => TimeSpan.FromSeconds(Math.Pow(2, retryAttempt)))
 						.ExecuteAsync(action);
 				}
 				catch (Exception)

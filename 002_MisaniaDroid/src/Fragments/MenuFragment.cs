@@ -31,9 +31,9 @@ namespace Misania.Droid.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var moviesView = base.OnCreateView(inflater, container, savedInstanceState);
+            var view = base.OnCreateView(inflater, container, savedInstanceState);
 
-            navigationView = moviesView.FindViewById<NavigationView>(Resource.Id.navigation_view);
+            navigationView = view.FindViewById<NavigationView>(Resource.Id.navigation_view);
             // Applies the Karbon-Medium font to each of the six menu titles.
             setMenuFont(navigationView.Menu);
 
@@ -42,7 +42,7 @@ namespace Misania.Droid.Fragments
             // News starts checked.
             var menuItem = navigationView.Menu.FindItem(Resource.Id.nav_news);
             menuItem.SetChecked(true);
-            return moviesView;
+            return view;
         }
 
         void setMenuFont(IMenu menu)

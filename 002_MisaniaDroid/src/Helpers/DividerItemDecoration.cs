@@ -19,7 +19,7 @@ namespace Misania.Droid.Helpers
 			_divider = ContextCompat.GetDrawable(context, Resource.Drawable.divider);
 		}
 
-		public override void OnDrawOver(Canvas cValue, RecyclerView parent, RecyclerView.State state)
+		public override void OnDrawOver(Canvas canvas, RecyclerView parent, RecyclerView.State state)
 		{
 			// The divider spans the parent's width inside its horizontal padding.
 			var left = parent.PaddingLeft;
@@ -39,7 +39,7 @@ namespace Misania.Droid.Helpers
 				var bottom = top + _divider.IntrinsicHeight;
 
 				_divider.SetBounds(left, top, right, bottom);
-				_divider.Draw(cValue);
+				_divider.Draw(canvas);
 			}
 		}
 	}

@@ -116,6 +116,7 @@ namespace Android.OS
 
 	public enum BuildVersionCodes
 	{
+		Lollipop = 21,
 		O = 26
 	}
 

@@ -44,13 +44,12 @@ namespace Misania.Droid.Fragments
         {
             // Called for the base class setup; its view is replaced by the binding-inflated layout
             // below.
-            var unused = base.OnCreateView(inflater, container, savedInstanceState);
+            base.OnCreateView(inflater, container, savedInstanceState);
 
             var view = this.BindingInflate(FragmentId, null);
             _toolbar = view.FindViewById<Toolbar>(Resource.Id.toolbar);
-            if (_toolbar != null && Activity is Activities.MainActivity)
+            if (_toolbar != null && Activity is Activities.MainActivity parentActivity)
             {
-                var parentActivity = (Activities.MainActivity)Activity;
                 parentActivity.SetSupportActionBar(_toolbar);
                 // The title is shown through the layout's toolbar_title_text, not the action bar title.
                 parentActivity.SupportActionBar.SetDisplayShowTitleEnabled(false);

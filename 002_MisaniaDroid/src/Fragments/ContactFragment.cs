@@ -31,7 +31,7 @@ namespace Misania.Droid.Fragments
             mvxRecyclerView.Focusable = false;
             // NestedScrollingEnabled exists only from API 21, so older devices skip it; with it
             // off the list scrolls together with its parent.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 mvxRecyclerView.NestedScrollingEnabled = false;
             }

@@ -34,7 +34,7 @@ namespace Misania.Droid.Fragments
             _destroyed = false;
             var view = base.OnCreateView(inflater, container, savedInstanceState);
 
-            _imageView = (ImageView)view.FindViewById(Resource.Id.imageMap);
+            _imageView = view.FindViewById<ImageView>(Resource.Id.imageMap);
 
             int selectedMapDrawableId;
             switch (ViewModel.SelectedMap)

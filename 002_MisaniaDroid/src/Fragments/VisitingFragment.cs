@@ -30,13 +30,13 @@ namespace Misania.Droid.Fragments
             var starterView = base.OnCreateView(inflater, container, savedInstanceState);
 
             // Not focusable, so the web view does not take focus on its own.
-            BindableWebView canBtoInfoWebview = starterView.FindViewById<BindableWebView>(Resource.Id.webviewVisiting);
-            canBtoInfoWebview.Focusable = false;
+            BindableWebView visitingWebView = starterView.FindViewById<BindableWebView>(Resource.Id.webviewVisiting);
+            visitingWebView.Focusable = false;
             // NestedScrollingEnabled exists only from API 21; with it off the web view scrolls
             // together with its parent.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
-                canBtoInfoWebview.NestedScrollingEnabled = false;
+                visitingWebView.NestedScrollingEnabled = false;
             }
             return starterView;
         }

@@ -14,7 +14,7 @@ using Xunit;
 namespace Misania.Tests
 {
 	/// <summary>
-	/// Each job from the app's start, on the phone stand-in against the CMS stand-in.
+	/// Each screen and action from the app's start, on the phone stand-in against the CMS stand-in.
 	/// </summary>
 	public class AppTests : TestCms
 	{
